@@ -1,0 +1,296 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class FruitSlicerScript : MonoBehaviour
+{
+	public AudioClip RslicerSound;
+
+	public AudioClip FslicerSound;
+
+	public AudioClip SslicerSound;
+
+	public AudioClip CslicerSound;
+
+	public AudioClip LslicerSound;
+
+	public GameObject mainLight;
+
+	public float multiplier = 2f;
+
+	public GameObject mainCamera;
+
+	public Vector2 XYraw = Vector2.zero;
+
+	public Vector2 XYfixed = Vector2.zero;
+
+	public Vector2 XYmin = Vector2.zero;
+
+	public Vector2 XYmax = Vector2.zero;
+
+	public Vector2 XYprev = Vector2.zero;
+
+	public Vector2 XYdiff = Vector2.zero;
+
+	public GameObject sparks;
+
+	public GameObject burns;
+
+	public float smoothTime = 0.3f;
+
+	public GameObject follower;
+
+	private float lightVelocity;
+
+	public float followSpeed = 0.3f;
+
+	private Vector3 followerVelocity = Vector3.zero;
+
+	public int points;
+
+	public int readPoints;
+
+	private int sheildPoints;
+
+	public string FileName = "pointTxt";
+
+	private StreamWriter writer;
+
+	private string slicerName;
+
+	public GameObject moneyEffect;
+
+	public GameObject effect;
+
+	public string filePath = "/pointTxt.txt";
+
+	public List<Transform> chibiListTransform = new List<Transform>();
+
+	public GameObject potionReplacer;
+
+	public GameObject soulsMGO;
+
+	public int _SheildCounter;
+
+	public virtual void Awake()
+	{
+		Debug.Log(Application.persistentDataPath + "/slicerTxt.txt");
+		soulsMGO = GameObject.FindGameObjectWithTag("soulsManager");
+		mainCamera = GameObject.Find("Main Camera");
+		ReadFile("/pointTxt.txt");
+		string text = ReadSlicerFile("/slicerTxt.txt");
+		Debug.Log(text + ")))))))*************)))))))))))))))");
+		if (text == null || text == "spark")
+		{
+			audio.clip = SslicerSound;
+			transform.Find("rabbitSparks").gameObject.SetActive(false);
+			transform.Find("SliceSparks").gameObject.SetActive(true);
+			transform.Find("fireSparks").gameObject.SetActive(false);
+			transform.Find("lightningSparks").gameObject.SetActive(false);
+			transform.Find("catSparks").gameObject.SetActive(false);
+		}
+		else if (text.StartsWith("rabbit"))
+		{
+			audio.clip = RslicerSound;
+			Debug.Log("time to disable enable rabbit");
+			transform.Find("rabbitSparks").gameObject.SetActive(true);
+			transform.Find("SliceSparks").gameObject.SetActive(false);
+			transform.Find("fireSparks").gameObject.SetActive(false);
+			transform.Find("lightningSparks").gameObject.SetActive(false);
+			transform.Find("catSparks").gameObject.SetActive(false);
+		}
+		else if (text.StartsWith("cat"))
+		{
+			audio.clip = CslicerSound;
+			transform.Find("rabbitSparks").gameObject.SetActive(false);
+			transform.Find("SliceSparks").gameObject.SetActive(false);
+			transform.Find("fireSparks").gameObject.SetActive(false);
+			transform.Find("lightningSparks").gameObject.SetActive(false);
+			transform.Find("catSparks").gameObject.SetActive(true);
+		}
+		else if (text.StartsWith("fire"))
+		{
+			audio.clip = FslicerSound;
+			transform.Find("rabbitSparks").gameObject.SetActive(false);
+			transform.Find("SliceSparks").gameObject.SetActive(false);
+			transform.Find("fireSparks").gameObject.SetActive(true);
+			transform.Find("lightningSparks").gameObject.SetActive(false);
+			transform.Find("catSparks").gameObject.SetActive(false);
+		}
+		else if (text.StartsWith("lightning"))
+		{
+			audio.clip = LslicerSound;
+			transform.Find("rabbitSparks").gameObject.SetActive(false);
+			transform.Find("SliceSparks").gameObject.SetActive(false);
+			transform.Find("fireSparks").gameObject.SetActive(false);
+			transform.Find("lightningSparks").gameObject.SetActive(true);
+			transform.Find("catSparks").gameObject.SetActive(false);
+		}
+		Debug.Log(RuntimeServices.op_Addition("read points", readPoints));
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "point")
+		{
+			effect = Instantiate(moneyEffect, other.transform.position, other.transform.rotation) as GameObject;
+			Destroy(other.gameObject);
+			Destroy(effect.gameObject, 4f);
+			addrabbitPoints();
+		}
+		else if (other.gameObject.tag == "GasBoom")
+		{
+			other.gameObject.GetComponent(typeof(AudioSource)).audio.Play();
+			Destroy(other.gameObject);
+			_SheildCounter = ReadSheildFile("/sheildItemTxt.txt");
+			if (RuntimeServices.EqualityOperator(_SheildCounter, null))
+			{
+				_SheildCounter = 0;
+			}
+			if (_SheildCounter <= 0)
+			{
+				(soulsMGO.gameObject.GetComponent(typeof(soulManagerCS)) as soulManagerCS).LostSouls();
+			}
+			else
+			{
+				Debug.Log("wow a sheild protection :) ");
+				_SheildCounter--;
+				WriteFile("/sheildItemTxt.txt", _SheildCounter.ToString());
+			}
+		}
+		else if (other.gameObject.tag == "boom")
+		{
+			effect = Instantiate(moneyEffect, other.transform.position, other.transform.rotation) as GameObject;
+			Destroy(other.gameObject);
+			Destroy(effect.gameObject, 3f);
+			addPoints();
+		}
+		else
+		{
+			if (other.gameObject.GetComponent(typeof(AudioSource)) != null)
+			{
+				Debug.Log(other.gameObject.name);
+				other.audio.Play();
+			}
+			addPoints();
+			(other.transform.gameObject.GetComponent(typeof(FruitScript)) as FruitScript).XYdiff = XYdiff;
+			(other.transform.gameObject.GetComponent(typeof(FruitScript)) as FruitScript).explode();
+		}
+	}
+
+	public virtual void Update()
+	{
+		Debug.Log(points);
+		follower.transform.position = Vector3.SmoothDamp(follower.transform.position, transform.position, ref followerVelocity, followSpeed);
+		XYraw = new Vector2(transform.position.x, transform.position.y);
+		float num = Mathf.SmoothDamp((mainLight.GetComponent(typeof(Light)) as Light).intensity, Vector2.Distance(XYraw, XYprev) * 0.1f, ref lightVelocity, smoothTime);
+		num = Mathf.Clamp(num, 0.1f, 3f);
+		(mainLight.GetComponent(typeof(Light)) as Light).intensity = num;
+		if (num > 0.5f)
+		{
+			Instantiate(burns, transform.position, transform.rotation);
+			if (!audio.isPlaying)
+			{
+				audio.pitch = num;
+				audio.Play();
+			}
+		}
+		XYdiff = new Vector2((XYraw.x - XYprev.x) * multiplier, (XYraw.y - XYprev.y) * multiplier);
+		XYprev = XYraw;
+	}
+
+	public virtual void addPoints()
+	{
+		points = readPoints + 1;
+		readPoints = points;
+		Debug.Log(RuntimeServices.op_Addition("all points", points));
+		WriteFile("/pointTxt.txt", points.ToString());
+	}
+
+	public virtual void addrabbitPoints()
+	{
+		points = readPoints + 7;
+		readPoints = points;
+		Debug.Log(RuntimeServices.op_Addition("all points", points));
+		WriteFile("/pointTxt.txt", points.ToString());
+	}
+
+	public virtual void OnApplicationQuit()
+	{
+	}
+
+	public virtual void WriteFile(string filepathIncludingFileName, string text)
+	{
+		StreamWriter streamWriter = new StreamWriter(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
+		streamWriter.WriteLine(text);
+		streamWriter.Flush();
+		streamWriter.Close();
+	}
+
+	public virtual int ReadSheildFile(string filepathIncludingFileName)
+	{
+		StreamReader streamReader = null;
+		streamReader = File.OpenText(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
+		string text = string.Empty;
+		while (true)
+		{
+			text = streamReader.ReadLine();
+			if (text == null)
+			{
+				break;
+			}
+			sheildPoints = int.Parse(text);
+		}
+		streamReader.Close();
+		if (RuntimeServices.EqualityOperator(sheildPoints, null))
+		{
+			sheildPoints = 0;
+		}
+		return sheildPoints;
+	}
+
+	public virtual void ReadFile(string filepathIncludingFileName)
+	{
+		StreamReader streamReader = null;
+		streamReader = File.OpenText(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
+		string text = string.Empty;
+		while (true)
+		{
+			text = streamReader.ReadLine();
+			if (text == null)
+			{
+				break;
+			}
+			Debug.Log(RuntimeServices.op_Addition("line=", text));
+			readPoints = int.Parse(text);
+		}
+		streamReader.Close();
+	}
+
+	public virtual string ReadSlicerFile(string filepathIncludingFileName)
+	{
+		StreamReader streamReader = null;
+		streamReader = File.OpenText(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
+		string text = string.Empty;
+		while (true)
+		{
+			text = streamReader.ReadLine();
+			if (text == null)
+			{
+				break;
+			}
+			Debug.Log(RuntimeServices.op_Addition("line= ************************* ", text));
+			slicerName = text;
+		}
+		streamReader.Close();
+		if (slicerName == null)
+		{
+			slicerName = "spark";
+		}
+		return slicerName;
+	}
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ShooterScript : MonoBehaviour
+{
+	public List<int> randomNumbers = new List<int>();
+
+	public Rigidbody[] chibiList;
+
+	public Rigidbody Orange;
+
+	public Vector2 throwDiff = Vector2.zero;
+
+	public float fireRate = 3f;
+
+	private float nextFire;
+
+	public virtual void Start()
+	{
+		for (int i = 0; i < chibiList.Length; i++)
+		{
+			randomNumbers.Add(i);
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (Time.time > nextFire)
+		{
+			int number = PickNumber();
+			Vector2 vector = new Vector2(UnityEngine.Random.Range(0f - throwDiff.x, throwDiff.x), UnityEngine.Random.Range(throwDiff.y, throwDiff.y * 2f));
+			nextFire = Time.time + fireRate + (float)UnityEngine.Random.Range(-3, 3);
+			Rigidbody rigidbody = null;
+			rigidbody = Instantiate(chibiList[number], new Vector3(transform.position.x + vector.x, transform.position.y, transform.position.z), transform.rotation) as Rigidbody;
+			rigidbody.velocity = new Vector3(0f - vector.x, vector.y, 0f);
+		}
+	}
+
+	public virtual int PickNumber()
+	{
+		if (randomNumbers.Count <= 0)
+		{
+			return -1;
+		}
+		int index = UnityEngine.Random.Range(0, randomNumbers.Count);
+		int num = randomNumbers[index];
+		return num;
+	}
+}

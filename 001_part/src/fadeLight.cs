@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class fadeLight : MonoBehaviour
+{
+	public virtual void Update()
+	{
+		GetComponent<Light>().intensity = GetComponent<Light>().intensity - 0.5f * Time.fixedDeltaTime;
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class vanishPower : MonoBehaviour
+{
+	public List<Transform> chibiListTransform = new List<Transform>();
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void vanishAll()
+	{
+		GameObject[] array = GameObject.FindGameObjectsWithTag("chibi");
+		if (!RuntimeServices.EqualityOperator(array, null))
+		{
+			for (int i = 0; i < array.Length; i++)
+			{
+				if (array[i].gameObject != null)
+				{
+					Destroy(array[i].gameObject);
+				}
+			}
+		}
+	}
+}

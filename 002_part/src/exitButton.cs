@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class exitButton : MonoBehaviour {
+	
+	
+
+	void OnClick () {
+		Application.Quit();
+	}
+
+
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class loadNextLevel : MonoBehaviour {
+
+	void OnClick () {
+
+		Application.LoadLevel("MainMenue Levels");
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class resumeScript : MonoBehaviour {
+
+
+	GameObject pauseMenu;
+	GameObject pauseButton;
+	public UIAtlas Patlas;
+
+	void OnClick () {
+	
+		Time.timeScale = 1;
+		Destroy (GameObject.FindGameObjectWithTag ("pMenu").gameObject);
+		((UISprite)GameObject.FindGameObjectWithTag("pause").transform.Find ("Background").gameObject.GetComponent<UISlicedSprite>()).atlas = Patlas;
+	}
+}
