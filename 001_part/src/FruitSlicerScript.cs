@@ -153,7 +153,7 @@ public class FruitSlicerScript : MonoBehaviour
 			}
 			if (_SheildCounter <= 0)
 			{
-				(soulsMGO.gameObject.GetComponent(typeof(soulManagerCS)) as soulManagerCS).LostSouls();
+				(soulsMGO.gameObject.GetComponent(typeof(soulsManager)) as soulsManager).LostSouls();
 			}
 			else
 			{

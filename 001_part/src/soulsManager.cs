@@ -51,9 +51,9 @@ public class soulsManager : MonoBehaviour
 		{
 			Debug.Log("..... win soul .....");
 		}
-		if (soulsCounter < solusMesh.Length - 1)
+		if (soulsCounter > 0 && soulsCounter <= solusMesh.Length)
 		{
-			solusMesh[soulsCounter].renderer.material = soulY;
+			solusMesh[soulsCounter - 1].renderer.material = soulY;
 		}
 	}
 }

@@ -63,7 +63,7 @@ public class boomScript : MonoBehaviour {
 		
 		// Zero or a negative count means no shield: a soul is lost and both flashes show.
 		if (_SheildCounter <= 0) {
-			soulsM.GetComponent<soulManagerCS>().LostSouls();
+			soulsM.GetComponent<soulsManager>().LostSouls();
 			showEffect ();
 		}
 		

@@ -42,7 +42,7 @@ public class chibiLaser : MonoBehaviour {
 
 		if (_SheildCounter <= 0)
 		{
-			soulsM.GetComponent<soulManagerCS>().LostSouls();
+			soulsM.GetComponent<soulsManager>().LostSouls();
 		}
 		else
 		{

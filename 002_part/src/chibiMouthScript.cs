@@ -40,7 +40,7 @@ public class chibiMouthScript : MonoBehaviour {
 		_SheildCounter = ReadFile ("/sheildItemTxt.txt");
 		// With no charge left a soul is lost; otherwise one charge is used and saved.
 		if (_SheildCounter <= 0) {
-			soulsM.GetComponent<soulManagerCS>().LostSouls();
+			soulsM.GetComponent<soulsManager>().LostSouls();
 		}
 		
 		else {

@@ -35,7 +35,7 @@ public class chibiSwingPower : MonoBehaviour {
 		_SheildCounter = ReadFile ("/sheildItemTxt.txt");
 		StartCoroutine (GameOverEffect ());
 		if (_SheildCounter <= 0) {
-			soulsM.GetComponent<soulManagerCS>().LostSouls();
+			soulsM.GetComponent<soulsManager>().LostSouls();
 		} else {
 			_SheildCounter--;
 			WriteFile("/sheildItemTxt.txt", _SheildCounter.ToString ());

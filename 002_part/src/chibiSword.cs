@@ -36,7 +36,7 @@ public class chibiSword : MonoBehaviour {
 		_SheildCounter = ReadFile ("/sheildItemTxt.txt");
 		StartCoroutine (GameOverEffect ());
 		if (_SheildCounter <= 0) {
-			soulsM.GetComponent<soulManagerCS>().LostSouls();
+			soulsM.GetComponent<soulsManager>().LostSouls();
 		} else {
 			_SheildCounter--;
 			WriteFile("/sheildItemTxt.txt", _SheildCounter.ToString ());
@@ -52,7 +52,7 @@ public class chibiSword : MonoBehaviour {
 		_SheildCounter = ReadFile ("/sheildItemTxt.txt");
 		StartCoroutine (GameOverEffect ());
 		if (_SheildCounter <= 0) {
-			soulsM.GetComponent<soulManagerCS>().LostSouls();
+			soulsM.GetComponent<soulsManager>().LostSouls();
 		} else {
 			_SheildCounter--;
 			WriteFile("/sheildItemTxt.txt", _SheildCounter.ToString ());

@@ -33,6 +33,14 @@ public class createTxtScript : MonoBehaviour {
 		WriteFile("/fireSlicerTxt.txt",ReadSlicerFile("/fireSlicerTxt.txt").ToString());
 		WriteFile("/catSlicerTxt.txt",ReadSlicerFile("/catSlicerTxt.txt").ToString());
 		WriteFile("/lightningSlicerTxt.txt",ReadSlicerFile("/lightningSlicerTxt.txt").ToString());
+
+		createFile("/pointTxt.txt");
+		createFile("/level1Txt.txt");
+		createFile("/level2Txt.txt");
+
+		WriteFile("/pointTxt.txt",ReadFile("/pointTxt.txt").ToString());
+		WriteFile("/level1Txt.txt",ReadLFile("/level1Txt.txt"));
+		WriteFile("/level2Txt.txt",ReadLFile("/level2Txt.txt"));
 	}
 	
 	public void WriteFile(string filepathIncludingFileName,string text)
