@@ -72,6 +72,7 @@ public class Player
 					if (rest == "") foreach (GameObject g in Engine.Objects) Console.WriteLine(PathOf(g));
 					else if (FindOrNull((a = rest.Split(' ', 2))[0]) is GameObject shown)
 						Console.WriteLine(a.Length > 1 ? Format(Get(shown, a[1])) : $"{PathOf(shown)} tag={shown.tag} active={shown.activeSelf} position={shown.transform.position} rotation={shown.transform.rotation}");
+					else if (!rest.Contains('.')) throw new ArgumentException("no object " + rest);
 					else Console.WriteLine(Format(Get(null, rest)));
 					break;
 				default:
@@ -148,11 +149,11 @@ public class Player
 			asset.name = text;
 			return asset;
 		}
-		float[] n = text.Split(',').Select(x => x.Trim() == "" ? 0f : float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+		if (type != typeof(Vector2) && type != typeof(Vector3) && type != typeof(Quaternion)) return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+		float[] n = (text + ",0").Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
 		if (type == typeof(Vector2)) return new Vector2(n[0], n[1]);
-		if (type == typeof(Vector3)) return new Vector3(n[0], n[1], n.Length > 2 ? n[2] : 0f);
-		if (type == typeof(Quaternion)) return Quaternion.Euler(n[0], n[1], n.Length > 2 ? n[2] : 0f);
-		return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+		if (type == typeof(Vector3)) return new Vector3(n[0], n[1], n[2]);
+		return Quaternion.Euler(n[0], n[1], n[2]);
 	}
 
 	static string Format(object value) => value switch
