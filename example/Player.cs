@@ -60,9 +60,8 @@ public class Player
 				case "send":
 					go = Find(a[0]);
 					Engine.Ready();
-					ParameterInfo p = types.Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && go.GetComponent(t) != null)
-						.Select(t => t.GetMethod(a[1], Members)?.GetParameters().FirstOrDefault()).FirstOrDefault(x => x != null);
-					go.SendMessage(a[1], a.Length > 2 && p != null ? Parse(a[2], p.ParameterType) : null);
+					Type valueType = Engine.MessageType(go, a[1]);
+					go.SendMessage(a[1], a.Length > 2 && valueType != null ? Parse(a[2], valueType) : null);
 					Engine.EndFrame();
 					break;
 				case "run":
