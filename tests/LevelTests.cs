@@ -50,16 +50,17 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void TheSlicerScoresPointsAndBombsAndMeetsGasWithAShieldOrASoul()
+	public void TheSlicerScoresPointsOnTheSavedBalanceAndBombsAndMeetsGasWithAShieldOrASoul()
 	{
 		Play(Saves);
 		Save("sheildItemTxt", 1);
-		Play(Slicer + "new point point\nadd point Collider\nnew boom boom\nadd boom Collider\nsend slicer OnTriggerEnter @point");
+		Save("pointTxt", 180);
+		Play(Slicer + "new point point\nadd point Collider\nnew boom boom\nadd boom Collider\n" + King + "\nsend slicer OnTriggerEnter @point");
 		Assert.Equal("7", Saved("pointTxt"));
 		Assert.True(Exists("money(Clone)"));
 		Assert.False(Exists("point"));
-		Play("send slicer OnTriggerEnter @boom");
-		Assert.Equal("8", Saved("pointTxt"));
+		Play("send king StealMoney\nsend slicer OnTriggerEnter @boom");
+		Assert.Equal("1", Saved("pointTxt"));
 		for (int i = 0; i < 2; i++) Play("new gas GasBoom\nadd gas Collider\nadd gas AudioSource\nsend slicer OnTriggerEnter @gas");
 		Assert.Equal(("0", "2"), (Saved("sheildItemTxt"), Show("souls soulsManager.soulsCounter")));
 	}

@@ -130,11 +130,14 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void TheShopSellsNothingShortOfCoins()
+	public void TheShopSpendsOneBalanceAndSellsNothingShortOfCoins()
 	{
-		Save("pointTxt", 279);
+		Save("pointTxt", 829);
 		Save("sheildItemTxt", 2);
-		Play("new sheildItem\nnew sheildItem/priceUILabel\nadd sheildItem/priceUILabel UILabel\nadd sheildItem buyItems\nsend sheildItem OnClick");
+		Save("potionItemTxt", 0);
+		foreach (string item in new[] { "potionItem", "sheildItem" })
+			Play($"new {item}\nnew {item}/priceUILabel\nadd {item}/priceUILabel UILabel\nadd {item} buyItems\n");
+		Play("send potionItem OnClick\nsend sheildItem OnClick");
 		Assert.Equal(("279", "2", ""), (Saved("pointTxt"), Saved("sheildItemTxt"), Show("sheildItem/priceUILabel UILabel.text")));
 	}
 
@@ -167,14 +170,14 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void TheSlicerShopPicksAnOpenedSlicerOrSparkAndSellsNothingShortOfCoins()
+	public void TheSlicerShopPicksAnOpenedSlicerOrSparkAndSellsNothingShortOfCoinsLeft()
 	{
-		Save("pointTxt", 469);
+		Save("pointTxt", 1219);
 		Save("catSlicerTxt", "yes");
 		Save("lightningSlicerTxt", "no");
 		Play(Saves + SlicerButtons + "run 0.02");
 		Assert.Equal("Opened", Show("spark/openedUILabel UILabel.text"));
-		Play("send cat OnClick");
+		Play("send fire OnClick\nsend cat OnClick");
 		AssertPicked("cat");
 		Play("send spark OnClick");
 		AssertPicked("spark");

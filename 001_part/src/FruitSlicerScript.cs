@@ -205,6 +205,7 @@ public class FruitSlicerScript : MonoBehaviour
 
 	public virtual void addPoints()
 	{
+		ReadFile("/pointTxt.txt");
 		points = readPoints + 1;
 		readPoints = points;
 		Debug.Log(RuntimeServices.op_Addition("all points", points));
@@ -213,6 +214,7 @@ public class FruitSlicerScript : MonoBehaviour
 
 	public virtual void addrabbitPoints()
 	{
+		ReadFile("/pointTxt.txt");
 		points = readPoints + 7;
 		readPoints = points;
 		Debug.Log(RuntimeServices.op_Addition("all points", points));

@@ -21,6 +21,7 @@ public class buyItems : MonoBehaviour {
 	}
 
 	void OnClick () {
+		playerBalance = ReadFile (filePath);
 
 
 		if (this.gameObject.name == "sheildItem") {

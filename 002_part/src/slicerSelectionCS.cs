@@ -59,6 +59,7 @@ public class slicerSelectionCS : MonoBehaviour {
 
     void OnClick()
     {
+        playerBalance = ReadFile(filePath);
 
         if (name == "rabbit")
         {
