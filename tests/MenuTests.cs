@@ -113,6 +113,9 @@ public class MenuTests : GameTest
 		Assert.Equal("null", Show("Mbox UISlicedSprite.atlas"));
 	}
 
+	/// A shop button for the item, with its price label.
+	static string ShopButton(string item) => $"new {item}\nnew {item}/priceUILabel\nadd {item}/priceUILabel UILabel\nadd {item} buyItems\n";
+
 	[Theory]
 	[InlineData("sheildItem", "sheildItemTxt", 280)]
 	[InlineData("vanishItem", "vanishItemTxt", 950)]
@@ -123,7 +126,7 @@ public class MenuTests : GameTest
 	{
 		Save("pointTxt", 1000);
 		Save(file, 2);
-		Play($"new {item}\nnew {item}/priceUILabel\nadd {item}/priceUILabel UILabel\nadd {item} buyItems\nsend {item} OnClick");
+		Play(ShopButton(item) + $"send {item} OnClick");
 		Assert.Equal((1000 - price).ToString(), Saved("pointTxt"));
 		Assert.Equal("3", Saved(file));
 		Assert.Equal("X3", Show($"{item}/priceUILabel UILabel.text"));
@@ -135,9 +138,7 @@ public class MenuTests : GameTest
 		Save("pointTxt", 829);
 		Save("sheildItemTxt", 2);
 		Save("potionItemTxt", 0);
-		foreach (string item in new[] { "potionItem", "sheildItem" })
-			Play($"new {item}\nnew {item}/priceUILabel\nadd {item}/priceUILabel UILabel\nadd {item} buyItems\n");
-		Play("send potionItem OnClick\nsend sheildItem OnClick");
+		Play(ShopButton("potionItem") + ShopButton("sheildItem") + "send potionItem OnClick\nsend sheildItem OnClick");
 		Assert.Equal(("279", "2", ""), (Saved("pointTxt"), Saved("sheildItemTxt"), Show("sheildItem/priceUILabel UILabel.text")));
 	}
 
