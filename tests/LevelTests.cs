@@ -66,6 +66,15 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
+	public void OnAFreshSaveFolderTheSlicerSparksScoresAndMeetsGasWithASoul()
+	{
+		Assert.DoesNotContain("Exception", Play(Slicer + "set slicer FruitSlicerScript.SslicerSound sparkSound\nsend slicer OnTriggerEnter @chibi\n"
+			+ "new gas GasBoom\nadd gas Collider\nadd gas AudioSource\nsend slicer OnTriggerEnter @gas"));
+		Assert.Equal(("sparkSound", "1", "2"), (Show("slicer AudioSource.clip"), Saved("pointTxt"), Show("souls soulsManager.soulsCounter")));
+		Assert.Contains("active=False", Show("slicer/rabbitSparks"));
+	}
+
+	[Fact]
 	public void TheSlicersLightFollowerAndBurnsFollowItsSpeed()
 	{
 		Play(Saves + Slicer + "run 0.02\nset slicer Transform.position 300,0,0\nrun 0.1");
@@ -328,6 +337,17 @@ public class LevelTests : GameTest
 		Assert.True(Exists("vanish(Clone)"));
 		Play("run 0.12");
 		Assert.False(Exists("vanish(Clone)"));
+	}
+
+	[Fact]
+	public void ASecondCeilingWithinFiveSecondsIsTakenDownInItsOwnTurn()
+	{
+		Save("ceilItemTxt", 2);
+		Save("vanishItemTxt", 0);
+		Play(LevelTwoItems + "send ceilButton OnClick\nrun 1\nsend ceilButton OnClick\nrun 4.1");
+		Assert.Equal(1, Engine.Objects.Count(g => g.name == "ceil(Clone)"));
+		Play("run 1");
+		Assert.False(Exists("ceil(Clone)"));
 	}
 
 	[Fact]

@@ -177,7 +177,7 @@ public class MenuTests : GameTest
 		Save("catSlicerTxt", "yes");
 		Save("lightningSlicerTxt", "no");
 		Play(Saves + SlicerButtons + "run 0.02");
-		Assert.Equal("Opened", Show("spark/openedUILabel UILabel.text"));
+		Assert.Equal(("Opened", "", ""), (Show("cat/openedUILabel UILabel.text"), Show("fire/openedUILabel UILabel.text"), Show("spark/openedUILabel UILabel.text")));
 		Play("send fire OnClick\nsend cat OnClick");
 		AssertPicked("cat");
 		Play("send spark OnClick");
@@ -185,5 +185,16 @@ public class MenuTests : GameTest
 		Play("send lightning OnClick\nsend rabbit OnClick");
 		AssertPicked("spark");
 		Assert.Equal(("469", "no", "no"), (Saved("pointTxt"), Saved("lightningSlicerTxt"), Saved("rainbowSlicerTxt")));
+	}
+
+	[Fact]
+	public void OnAFreshSaveFolderTheSlicerShopPicksSparkAndSellsOnceThereAreCoins()
+	{
+		Assert.DoesNotContain("Exception", Play(SlicerButtons + "send spark OnClick"));
+		AssertPicked("spark");
+		Save("pointTxt", 1000);
+		Play("send cat OnClick");
+		Assert.Equal(("200", "yes", "Opened"), (Saved("pointTxt"), Saved("catSlicerTxt"), Show("cat/openedUILabel UILabel.text")));
+		AssertPicked("cat");
 	}
 }

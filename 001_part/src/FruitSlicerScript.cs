@@ -235,6 +235,10 @@ public class FruitSlicerScript : MonoBehaviour
 
 	public virtual int ReadSheildFile(string filepathIncludingFileName)
 	{
+		if (!File.Exists(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName)))
+		{
+			return 0;
+		}
 		StreamReader streamReader = null;
 		streamReader = File.OpenText(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
 		string text = string.Empty;
@@ -257,6 +261,10 @@ public class FruitSlicerScript : MonoBehaviour
 
 	public virtual void ReadFile(string filepathIncludingFileName)
 	{
+		if (!File.Exists(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName)))
+		{
+			return;
+		}
 		StreamReader streamReader = null;
 		streamReader = File.OpenText(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
 		string text = string.Empty;
@@ -275,6 +283,10 @@ public class FruitSlicerScript : MonoBehaviour
 
 	public virtual string ReadSlicerFile(string filepathIncludingFileName)
 	{
+		if (!File.Exists(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName)))
+		{
+			return "spark";
+		}
 		StreamReader streamReader = null;
 		streamReader = File.OpenText(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
 		string text = string.Empty;

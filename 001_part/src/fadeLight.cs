@@ -7,6 +7,6 @@ public class fadeLight : MonoBehaviour
 {
 	public virtual void Update()
 	{
-		GetComponent<Light>().intensity = GetComponent<Light>().intensity - 0.5f * Time.fixedDeltaTime;
+		GetComponent<Light>().intensity = GetComponent<Light>().intensity - 0.5f * Time.deltaTime;
 	}
 }

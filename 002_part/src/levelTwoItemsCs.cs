@@ -26,8 +26,10 @@ public class levelTwoItemsCs : MonoBehaviour
 	IEnumerator ceilFreez()
 	{ 
 		ceilActivation();
+		GameObject ceilEffect = effect;
 		
 		yield return new WaitForSeconds(5);
+		effect = ceilEffect;
 		breakCeil();
 	}
 

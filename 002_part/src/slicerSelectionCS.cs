@@ -39,19 +39,19 @@ public class slicerSelectionCS : MonoBehaviour {
         _sparkCheck = GameObject.FindGameObjectWithTag("spark");
 
         playerBalance = ReadFile(filePath);
-        if (ReadSlicerFile("/rainbowSlicerTxt.txt").StartsWith("yes"))
+        if (name == "rabbit" && ReadSlicerFile("/rainbowSlicerTxt.txt").StartsWith("yes"))
         {
             transform.Find("openedUILabel").GetComponent<UILabel>().text = "Opened";
         }
-        if (ReadSlicerFile("/catSlicerTxt.txt").StartsWith("yes"))
+        if (name == "cat" && ReadSlicerFile("/catSlicerTxt.txt").StartsWith("yes"))
         {
             transform.Find("openedUILabel").GetComponent<UILabel>().text = "Opened";
         }
-        if (ReadSlicerFile("/fireSlicerTxt.txt").StartsWith("yes"))
+        if (name == "fire" && ReadSlicerFile("/fireSlicerTxt.txt").StartsWith("yes"))
         {
             transform.Find("openedUILabel").GetComponent<UILabel>().text = "Opened";
         }
-        if (ReadSlicerFile("/lightningSlicerTxt.txt").StartsWith("yes"))
+        if (name == "lightning" && ReadSlicerFile("/lightningSlicerTxt.txt").StartsWith("yes"))
         {
             transform.Find("openedUILabel").GetComponent<UILabel>().text = "Opened";
         }
@@ -308,6 +308,10 @@ public class slicerSelectionCS : MonoBehaviour {
     ////////// ACCESSING POINTS FILE ///////////////
     public int ReadFile(string filepathIncludingFileName)
     {
+	    if (!File.Exists(Application.persistentDataPath + filepathIncludingFileName))
+	    {
+		    return 0;
+	    }
 	    StreamReader theReader = new StreamReader(Application.persistentDataPath + filepathIncludingFileName);
 	  
 
@@ -338,6 +342,10 @@ public class slicerSelectionCS : MonoBehaviour {
     ///////// ACCESSING SLICER FILE ////////////
     public string ReadSlicerFile(string filepathIncludingFileName)
     {
+	    if (!File.Exists(Application.persistentDataPath + filepathIncludingFileName))
+	    {
+		    return "no";
+	    }
 	    StreamReader theReader = new StreamReader(Application.persistentDataPath + filepathIncludingFileName);
 	  
 
