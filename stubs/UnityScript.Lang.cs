@@ -1,4 +1,4 @@
-// Stand-in for UnityScript's runtime namespace UnityScript.Lang: the 001 part imports it and calls
+// Stand-in for UnityScript's runtime namespace UnityScript.Lang: the UnityScript part imports it and calls
 // nothing in it.
 namespace UnityScript.Lang
 {
