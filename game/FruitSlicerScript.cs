@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -130,7 +129,7 @@ public class FruitSlicerScript : MonoBehaviour
 			transform.Find("lightningSparks").gameObject.SetActive(true);
 			transform.Find("catSparks").gameObject.SetActive(false);
 		}
-		Debug.Log(RuntimeServices.op_Addition("read points", readPoints));
+		Debug.Log("read points" + readPoints);
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
@@ -147,7 +146,7 @@ public class FruitSlicerScript : MonoBehaviour
 			other.gameObject.GetComponent(typeof(AudioSource)).audio.Play();
 			Destroy(other.gameObject);
 			_SheildCounter = ReadSheildFile("/sheildItemTxt.txt");
-			if (RuntimeServices.EqualityOperator(_SheildCounter, null))
+			if (_SheildCounter == null)
 			{
 				_SheildCounter = 0;
 			}
@@ -208,7 +207,7 @@ public class FruitSlicerScript : MonoBehaviour
 		ReadFile("/pointTxt.txt");
 		points = readPoints + 1;
 		readPoints = points;
-		Debug.Log(RuntimeServices.op_Addition("all points", points));
+		Debug.Log("all points" + points);
 		WriteFile("/pointTxt.txt", points.ToString());
 	}
 
@@ -217,7 +216,7 @@ public class FruitSlicerScript : MonoBehaviour
 		ReadFile("/pointTxt.txt");
 		points = readPoints + 7;
 		readPoints = points;
-		Debug.Log(RuntimeServices.op_Addition("all points", points));
+		Debug.Log("all points" + points);
 		WriteFile("/pointTxt.txt", points.ToString());
 	}
 
@@ -227,7 +226,7 @@ public class FruitSlicerScript : MonoBehaviour
 
 	public virtual void WriteFile(string filepathIncludingFileName, string text)
 	{
-		StreamWriter streamWriter = new StreamWriter(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
+		StreamWriter streamWriter = new StreamWriter(Application.persistentDataPath + filepathIncludingFileName);
 		streamWriter.WriteLine(text);
 		streamWriter.Flush();
 		streamWriter.Close();
@@ -235,12 +234,12 @@ public class FruitSlicerScript : MonoBehaviour
 
 	public virtual int ReadSheildFile(string filepathIncludingFileName)
 	{
-		if (!File.Exists(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName)))
+		if (!File.Exists(Application.persistentDataPath + filepathIncludingFileName))
 		{
 			return 0;
 		}
 		StreamReader streamReader = null;
-		streamReader = File.OpenText(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
+		streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
 		string text = string.Empty;
 		while (true)
 		{
@@ -252,7 +251,7 @@ public class FruitSlicerScript : MonoBehaviour
 			sheildPoints = int.Parse(text);
 		}
 		streamReader.Close();
-		if (RuntimeServices.EqualityOperator(sheildPoints, null))
+		if (sheildPoints == null)
 		{
 			sheildPoints = 0;
 		}
@@ -261,12 +260,12 @@ public class FruitSlicerScript : MonoBehaviour
 
 	public virtual void ReadFile(string filepathIncludingFileName)
 	{
-		if (!File.Exists(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName)))
+		if (!File.Exists(Application.persistentDataPath + filepathIncludingFileName))
 		{
 			return;
 		}
 		StreamReader streamReader = null;
-		streamReader = File.OpenText(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
+		streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
 		string text = string.Empty;
 		while (true)
 		{
@@ -275,7 +274,7 @@ public class FruitSlicerScript : MonoBehaviour
 			{
 				break;
 			}
-			Debug.Log(RuntimeServices.op_Addition("line=", text));
+			Debug.Log("line=" + text);
 			readPoints = int.Parse(text);
 		}
 		streamReader.Close();
@@ -283,12 +282,12 @@ public class FruitSlicerScript : MonoBehaviour
 
 	public virtual string ReadSlicerFile(string filepathIncludingFileName)
 	{
-		if (!File.Exists(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName)))
+		if (!File.Exists(Application.persistentDataPath + filepathIncludingFileName))
 		{
 			return "spark";
 		}
 		StreamReader streamReader = null;
-		streamReader = File.OpenText(RuntimeServices.op_Addition(Application.persistentDataPath, filepathIncludingFileName));
+		streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
 		string text = string.Empty;
 		while (true)
 		{
@@ -297,7 +296,7 @@ public class FruitSlicerScript : MonoBehaviour
 			{
 				break;
 			}
-			Debug.Log(RuntimeServices.op_Addition("line= ************************* ", text));
+			Debug.Log("line= ************************* " + text);
 			slicerName = text;
 		}
 		streamReader.Close();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -20,7 +19,7 @@ public class vanishPower : MonoBehaviour
 	public virtual void vanishAll()
 	{
 		GameObject[] array = GameObject.FindGameObjectsWithTag("chibi");
-		if (!RuntimeServices.EqualityOperator(array, null))
+		if (array != null)
 		{
 			for (int i = 0; i < array.Length; i++)
 			{
