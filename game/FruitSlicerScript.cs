@@ -142,7 +142,7 @@ public class FruitSlicerScript : MonoBehaviour
 		}
 		else if (other.gameObject.tag == "GasBoom")
 		{
-			other.gameObject.GetComponent(typeof(AudioSource)).audio.Play();
+			other.gameObject.GetComponent<AudioSource>().audio.Play();
 			Destroy(other.gameObject);
 			_SheildCounter = ReadSheildFile("/sheildItemTxt.txt");
 			if (_SheildCounter == null)
@@ -151,7 +151,7 @@ public class FruitSlicerScript : MonoBehaviour
 			}
 			if (_SheildCounter <= 0)
 			{
-				(soulsMGO.gameObject.GetComponent(typeof(soulsManager)) as soulsManager).LostSouls();
+				soulsMGO.gameObject.GetComponent<soulsManager>().LostSouls();
 			}
 			else
 			{
@@ -169,14 +169,14 @@ public class FruitSlicerScript : MonoBehaviour
 		}
 		else
 		{
-			if (other.gameObject.GetComponent(typeof(AudioSource)) != null)
+			if (other.gameObject.GetComponent<AudioSource>() != null)
 			{
 				Debug.Log(other.gameObject.name);
 				other.audio.Play();
 			}
 			addPoints();
-			(other.transform.gameObject.GetComponent(typeof(FruitScript)) as FruitScript).XYdiff = XYdiff;
-			(other.transform.gameObject.GetComponent(typeof(FruitScript)) as FruitScript).explode();
+			other.transform.gameObject.GetComponent<FruitScript>().XYdiff = XYdiff;
+			other.transform.gameObject.GetComponent<FruitScript>().explode();
 		}
 	}
 
@@ -185,9 +185,9 @@ public class FruitSlicerScript : MonoBehaviour
 		Debug.Log(points);
 		follower.transform.position = Vector3.SmoothDamp(follower.transform.position, transform.position, ref followerVelocity, followSpeed);
 		XYraw = new Vector2(transform.position.x, transform.position.y);
-		float num = Mathf.SmoothDamp((mainLight.GetComponent(typeof(Light)) as Light).intensity, Vector2.Distance(XYraw, XYprev) * 0.1f, ref lightVelocity, smoothTime);
+		float num = Mathf.SmoothDamp(mainLight.GetComponent<Light>().intensity, Vector2.Distance(XYraw, XYprev) * 0.1f, ref lightVelocity, smoothTime);
 		num = Mathf.Clamp(num, 0.1f, 3f);
-		(mainLight.GetComponent(typeof(Light)) as Light).intensity = num;
+		mainLight.GetComponent<Light>().intensity = num;
 		if (num > 0.5f)
 		{
 			Instantiate(burns, transform.position, transform.rotation);

@@ -24,13 +24,13 @@ public class PauseScript : MonoBehaviour {
 				// The menu is created before freezing time and destroyed before unfreezing. The
 				// background uses Ratlas while paused and Patlas otherwise.
 				createMenu();
-				((UISprite)transform.Find("Background").gameObject.GetComponent<UISlicedSprite>()).atlas = Ratlas;
+				transform.Find("Background").gameObject.GetComponent<UISlicedSprite>().atlas = Ratlas;
 				Time.timeScale = 0f;
 			}
 			
 			else {
 				removeMenu();
-				((UISprite)transform.Find("Background").gameObject.GetComponent<UISlicedSprite>()).atlas = Patlas;
+				transform.Find("Background").gameObject.GetComponent<UISlicedSprite>().atlas = Patlas;
 				Time.timeScale = 1f;
 			}
 		

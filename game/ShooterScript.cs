@@ -31,7 +31,7 @@ public class ShooterScript : MonoBehaviour
 		{
 			int number = PickNumber();
 			Vector2 vector = new Vector2(UnityEngine.Random.Range(0f - throwDiff.x, throwDiff.x), UnityEngine.Random.Range(throwDiff.y, throwDiff.y * 2f));
-			nextFire = Time.time + fireRate + (float)UnityEngine.Random.Range(-3, 3);
+			nextFire = Time.time + fireRate + UnityEngine.Random.Range(-3, 3);
 			Rigidbody rigidbody = null;
 			rigidbody = Instantiate(chibiList[number], new Vector3(transform.position.x + vector.x, transform.position.y, transform.position.z), transform.rotation) as Rigidbody;
 			rigidbody.velocity = new Vector3(0f - vector.x, vector.y, 0f);

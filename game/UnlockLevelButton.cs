@@ -31,7 +31,7 @@ public class UnlockLevelButton : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Message box found by tag "Mbox"; its sprite flashes when funds are short.
-		Message = GameObject.FindGameObjectWithTag ("Mbox") as GameObject;
+		Message = GameObject.FindGameObjectWithTag ("Mbox");
 		// The label becomes "PLAY" if either level file starts with "opened", whichever button
 		// this is.
 		if (ReadFile (levelPath1).StartsWith( "opened") ) {
@@ -159,12 +159,12 @@ public class UnlockLevelButton : MonoBehaviour {
 	} 
 	public void showBOOMEffect(){
 
-		((UISprite)Message.GetComponent<UISlicedSprite>()).atlas  = Matlas;
+		Message.GetComponent<UISlicedSprite>().atlas  = Matlas;
 
 	}
 	public void HideBOOMEffect(){
 		
-		((UISprite)Message.GetComponent<UISlicedSprite>()).atlas = null;
+		Message.GetComponent<UISlicedSprite>().atlas = null;
 		
 	}	
 }

@@ -85,13 +85,13 @@ public class boomScript : MonoBehaviour {
 	
 		
 		// Scene objects are found by tag once, so each tag must exist when Start runs.
-		soulsM = GameObject.FindGameObjectWithTag ("soulsManager") as GameObject;
-		_sheild = GameObject.FindGameObjectWithTag ("sheildButton") as GameObject;
-		effectPoint = GameObject.FindGameObjectWithTag ("effect point") as GameObject;
-		BOOM = GameObject.FindGameObjectWithTag ("BOOOM") as GameObject;
-		SPLASH = GameObject.FindGameObjectWithTag ("SPLASH") as GameObject;
+		soulsM = GameObject.FindGameObjectWithTag ("soulsManager");
+		_sheild = GameObject.FindGameObjectWithTag ("sheildButton");
+		effectPoint = GameObject.FindGameObjectWithTag ("effect point");
+		BOOM = GameObject.FindGameObjectWithTag ("BOOOM");
+		SPLASH = GameObject.FindGameObjectWithTag ("SPLASH");
 
-		gameOverObj = GameObject.FindGameObjectWithTag ("GameOver") as GameObject;
+		gameOverObj = GameObject.FindGameObjectWithTag ("GameOver");
 
 		
 	}
@@ -153,32 +153,32 @@ public class boomScript : MonoBehaviour {
 	}
 	public void showBOOMEffect(){
 		
-		((UISprite)BOOM.GetComponent<UISlicedSprite>()).atlas  = Batlas;
+		BOOM.GetComponent<UISlicedSprite>().atlas  = Batlas;
 
 	}
 	public void showSPLASHEffect(){
 		
-		((UISprite)SPLASH.GetComponent<UISlicedSprite>()).atlas  = Satlas;
+		SPLASH.GetComponent<UISlicedSprite>().atlas  = Satlas;
 
 	}
 	public void HideBOOMEffect(){
 		
-		((UISprite)BOOM.GetComponent<UISlicedSprite>()).atlas = null;
+		BOOM.GetComponent<UISlicedSprite>().atlas = null;
 		
 	}
 	public void HideSPLASHEffect(){
 		
-		((UISprite)SPLASH.GetComponent<UISlicedSprite>()).atlas = null;
+		SPLASH.GetComponent<UISlicedSprite>().atlas = null;
 		
 	}
 	public void ShowGameOverEffect(){
 		
-		((UISprite)gameOverObj.GetComponent<UISlicedSprite>()).atlas  = _Gatlas;
+		gameOverObj.GetComponent<UISlicedSprite>().atlas  = _Gatlas;
 		
 	}
 	public void HideGameOverEffect(){
 		
-		((UISprite)gameOverObj.GetComponent<UISlicedSprite>()).atlas = null;
+		gameOverObj.GetComponent<UISlicedSprite>().atlas = null;
 		
 	}
 

@@ -15,8 +15,8 @@ public class chibiMouthScript : MonoBehaviour {
 	void Start () {
 
 
-		soulsM = GameObject.FindGameObjectWithTag ("soulsManager") as GameObject;
-		_sheild = GameObject.FindGameObjectWithTag ("sheildButton") as GameObject;
+		soulsM = GameObject.FindGameObjectWithTag ("soulsManager");
+		_sheild = GameObject.FindGameObjectWithTag ("sheildButton");
 
 		
 	}

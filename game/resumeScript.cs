@@ -11,6 +11,6 @@ public class resumeScript : MonoBehaviour {
 	
 		Time.timeScale = 1;
 		Destroy (GameObject.FindGameObjectWithTag ("pMenu").gameObject);
-		((UISprite)GameObject.FindGameObjectWithTag("pause").transform.Find ("Background").gameObject.GetComponent<UISlicedSprite>()).atlas = Patlas;
+		GameObject.FindGameObjectWithTag("pause").transform.Find ("Background").gameObject.GetComponent<UISlicedSprite>().atlas = Patlas;
 	}
 }
