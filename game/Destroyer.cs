@@ -16,7 +16,7 @@ public class Destroyer : MonoBehaviour
 	public virtual void Update()
 	{
 		Destroy(gameObject, timeTilDeath);
-		if (transform.position.y < -400 || (transform.position.x < -400 || !(transform.position.x <= 400)))
+		if (transform.position.y < -400 || transform.position.x < -400 || transform.position.x > 400)
 		{
 			Destroy(gameObject);
 		}

@@ -237,8 +237,7 @@ public class FruitSlicerScript : MonoBehaviour
 		{
 			return 0;
 		}
-		StreamReader streamReader = null;
-		streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
+		StreamReader streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
 		string text = string.Empty;
 		while (true)
 		{
@@ -263,8 +262,7 @@ public class FruitSlicerScript : MonoBehaviour
 		{
 			return;
 		}
-		StreamReader streamReader = null;
-		streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
+		StreamReader streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
 		string text = string.Empty;
 		while (true)
 		{
@@ -285,8 +283,7 @@ public class FruitSlicerScript : MonoBehaviour
 		{
 			return "spark";
 		}
-		StreamReader streamReader = null;
-		streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
+		StreamReader streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
 		string text = string.Empty;
 		while (true)
 		{
