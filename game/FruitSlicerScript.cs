@@ -80,9 +80,9 @@ public class FruitSlicerScript : MonoBehaviour
 		soulsMGO = GameObject.FindGameObjectWithTag("soulsManager");
 		mainCamera = GameObject.Find("Main Camera");
 		ReadFile("/pointTxt.txt");
-		string text = ReadSlicerFile("/slicerTxt.txt");
-		Debug.Log(text + ")))))))*************)))))))))))))))");
-		if (text == null || text == "spark")
+		string slicer = ReadSlicerFile("/slicerTxt.txt");
+		Debug.Log(slicer + ")))))))*************)))))))))))))))");
+		if (slicer == null || slicer == "spark")
 		{
 			audio.clip = SslicerSound;
 			transform.Find("rabbitSparks").gameObject.SetActive(false);
@@ -91,7 +91,7 @@ public class FruitSlicerScript : MonoBehaviour
 			transform.Find("lightningSparks").gameObject.SetActive(false);
 			transform.Find("catSparks").gameObject.SetActive(false);
 		}
-		else if (text.StartsWith("rabbit"))
+		else if (slicer.StartsWith("rabbit"))
 		{
 			audio.clip = RslicerSound;
 			Debug.Log("time to disable enable rabbit");
@@ -101,7 +101,7 @@ public class FruitSlicerScript : MonoBehaviour
 			transform.Find("lightningSparks").gameObject.SetActive(false);
 			transform.Find("catSparks").gameObject.SetActive(false);
 		}
-		else if (text.StartsWith("cat"))
+		else if (slicer.StartsWith("cat"))
 		{
 			audio.clip = CslicerSound;
 			transform.Find("rabbitSparks").gameObject.SetActive(false);
@@ -110,7 +110,7 @@ public class FruitSlicerScript : MonoBehaviour
 			transform.Find("lightningSparks").gameObject.SetActive(false);
 			transform.Find("catSparks").gameObject.SetActive(true);
 		}
-		else if (text.StartsWith("fire"))
+		else if (slicer.StartsWith("fire"))
 		{
 			audio.clip = FslicerSound;
 			transform.Find("rabbitSparks").gameObject.SetActive(false);
@@ -119,7 +119,7 @@ public class FruitSlicerScript : MonoBehaviour
 			transform.Find("lightningSparks").gameObject.SetActive(false);
 			transform.Find("catSparks").gameObject.SetActive(false);
 		}
-		else if (text.StartsWith("lightning"))
+		else if (slicer.StartsWith("lightning"))
 		{
 			audio.clip = LslicerSound;
 			transform.Find("rabbitSparks").gameObject.SetActive(false);
@@ -185,15 +185,15 @@ public class FruitSlicerScript : MonoBehaviour
 		Debug.Log(points);
 		follower.transform.position = Vector3.SmoothDamp(follower.transform.position, transform.position, ref followerVelocity, followSpeed);
 		XYraw = new Vector2(transform.position.x, transform.position.y);
-		float num = Mathf.SmoothDamp(mainLight.GetComponent<Light>().intensity, Vector2.Distance(XYraw, XYprev) * 0.1f, ref lightVelocity, smoothTime);
-		num = Mathf.Clamp(num, 0.1f, 3f);
-		mainLight.GetComponent<Light>().intensity = num;
-		if (num > 0.5f)
+		float intensity = Mathf.SmoothDamp(mainLight.GetComponent<Light>().intensity, Vector2.Distance(XYraw, XYprev) * 0.1f, ref lightVelocity, smoothTime);
+		intensity = Mathf.Clamp(intensity, 0.1f, 3f);
+		mainLight.GetComponent<Light>().intensity = intensity;
+		if (intensity > 0.5f)
 		{
 			Instantiate(burns, transform.position, transform.rotation);
 			if (!audio.isPlaying)
 			{
-				audio.pitch = num;
+				audio.pitch = intensity;
 				audio.Play();
 			}
 		}
@@ -238,15 +238,15 @@ public class FruitSlicerScript : MonoBehaviour
 			return 0;
 		}
 		StreamReader streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
-		string text = string.Empty;
+		string line = string.Empty;
 		while (true)
 		{
-			text = streamReader.ReadLine();
-			if (text == null)
+			line = streamReader.ReadLine();
+			if (line == null)
 			{
 				break;
 			}
-			sheildPoints = int.Parse(text);
+			sheildPoints = int.Parse(line);
 		}
 		streamReader.Close();
 		if (sheildPoints == null)
@@ -263,16 +263,16 @@ public class FruitSlicerScript : MonoBehaviour
 			return;
 		}
 		StreamReader streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
-		string text = string.Empty;
+		string line = string.Empty;
 		while (true)
 		{
-			text = streamReader.ReadLine();
-			if (text == null)
+			line = streamReader.ReadLine();
+			if (line == null)
 			{
 				break;
 			}
-			Debug.Log("line=" + text);
-			readPoints = int.Parse(text);
+			Debug.Log("line=" + line);
+			readPoints = int.Parse(line);
 		}
 		streamReader.Close();
 	}
@@ -284,16 +284,16 @@ public class FruitSlicerScript : MonoBehaviour
 			return "spark";
 		}
 		StreamReader streamReader = File.OpenText(Application.persistentDataPath + filepathIncludingFileName);
-		string text = string.Empty;
+		string line = string.Empty;
 		while (true)
 		{
-			text = streamReader.ReadLine();
-			if (text == null)
+			line = streamReader.ReadLine();
+			if (line == null)
 			{
 				break;
 			}
-			Debug.Log("line= ************************* " + text);
-			slicerName = text;
+			Debug.Log("line= ************************* " + line);
+			slicerName = line;
 		}
 		streamReader.Close();
 		if (slicerName == null)

@@ -30,10 +30,10 @@ public class shooterRotationScr : MonoBehaviour
 		if (Time.time > nextFire)
 		{
 			int number = PickNumber();
-			Vector2 vector = new Vector2(UnityEngine.Random.Range(-throwDiff.x, throwDiff.x), UnityEngine.Random.Range(throwDiff.y, throwDiff.y * 2f));
+			Vector2 throwVector = new Vector2(UnityEngine.Random.Range(-throwDiff.x, throwDiff.x), UnityEngine.Random.Range(throwDiff.y, throwDiff.y * 2f));
 			nextFire = Time.time + fireRate + UnityEngine.Random.Range(-3, 3);
-			Rigidbody rigidbody = Instantiate(chibiList[number], new Vector3(transform.position.x + vector.x, transform.position.y, transform.position.z), chibiList[number].transform.rotation) as Rigidbody;
-			rigidbody.velocity = new Vector3(-vector.x, vector.y, 0f);
+			Rigidbody rigidbody = Instantiate(chibiList[number], new Vector3(transform.position.x + throwVector.x, transform.position.y, transform.position.z), chibiList[number].transform.rotation) as Rigidbody;
+			rigidbody.velocity = new Vector3(-throwVector.x, throwVector.y, 0f);
 		}
 	}
 

@@ -17,14 +17,14 @@ public class vanishPower : MonoBehaviour
 
 	public virtual void vanishAll()
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag("chibi");
-		if (array != null)
+		GameObject[] chibis = GameObject.FindGameObjectsWithTag("chibi");
+		if (chibis != null)
 		{
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < chibis.Length; i++)
 			{
-				if (array[i].gameObject != null)
+				if (chibis[i].gameObject != null)
 				{
-					Destroy(array[i].gameObject);
+					Destroy(chibis[i].gameObject);
 				}
 			}
 		}
