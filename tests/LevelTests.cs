@@ -1,4 +1,4 @@
-// The levels' jobs: slicing, the chibi thrower and lifetime, the chibis' attacks, the king, the
+// The levels: slicing, the chibi thrower and lifetime, the chibis' attacks, the king, the
 // demon, souls, and the level items.
 using System.Linq;
 using StandIn;

@@ -1,4 +1,4 @@
-// The menu pages' jobs: save files, the coin balance, scene buttons, quitting, the level, item
+// The menu pages: save files, the coin balance, scene buttons, quitting, the level, item
 // and slicer shops.
 using System.Linq;
 using StandIn;

@@ -1,4 +1,4 @@
-// The interface's jobs: pausing, ads, effects, and NGUI's helper scripts.
+// The interface: pausing, ads, effects, and NGUI's helper scripts.
 using System.Linq;
 using UnityEngine;
 using Xunit;
